@@ -44,10 +44,10 @@ class RemainingCards : MonoBehaviour {
 			switch(type) {
 
                 case 0:
-					line1 = "Clubs: ";
+					line1 = "Diamonds: ";
 					break;
 				case 1:
-					line1 = "Diamonds: ";
+					line1 = "Clubs: ";
 					break;
 				case 2:
 					line1 = "Hearts: ";
