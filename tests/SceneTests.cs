@@ -47,10 +47,12 @@ public class SceneTests
         Scene.click("Settings");
         Assert.EndsWith("SevensAreHigh: [x]", Player.screen());
         Scene.click("Play");
-        GameData data = GameObject.Find("GameManager").GetComponent<GameData>();
-        Assert.Contains(16, data.remainingCards[2].Concat(data.usedCards[2]));
-        Assert.Contains(15, data.remainingCards[3].Concat(data.usedCards[3]));
+        GameData data = Scene.round();
         PlayerPrefs.SetInt("Sevens Are High", 0);
+        List<CardValue> played = data.trickHistory.SelectMany(t => t).Select(m => m.cardValue).ToList();
+        Assert.Contains(new CardValue(3, 16), played);
+        Assert.Contains(new CardValue(4, 15), played);
+        Assert.All(data.remainingCards, suit => Assert.Empty(suit));
     }
 
     [Fact]

@@ -51,8 +51,7 @@ public static class Player
     }
 
     // Each active object's visible text, sprite or toggle
-    public static string screen() =>
-        "== " + scene + " ==" + string.Concat(Engine.objects.Select(g => show(g) == null ? "" : "\n" + g.name + ": " + show(g)));
+    public static string screen() => "== " + scene + " ==" + string.Concat(Engine.objects.Select(show));
 
     static string show(GameObject g)
     {
@@ -60,9 +59,9 @@ public static class Player
         Image image = g.GetComponent<Image>();
         Toggle toggle = g.GetComponent<Toggle>();
         if (text && text.enabled && text.text != "")
-            return text.text;
+            return "\n" + g.name + ": " + text.text;
         if (image && image.enabled && image.sprite)
-            return "[" + image.sprite.name + "]";
-        return toggle ? (toggle.isOn ? "[x]" : "[ ]") : null;
+            return "\n" + g.name + ": [" + image.sprite.name + "]";
+        return toggle ? "\n" + g.name + (toggle.isOn ? ": [x]" : ": [ ]") : "";
     }
 }
