@@ -9,8 +9,9 @@ public class SetupGame : MonoBehaviour
     public IEnumerator init()
     {
         GameData gameData = GetComponent<GameData>();
+        Sprite cardBack = GameObject.Find("CardModel").GetComponent<CardModel>().getCardBack();
         foreach (GameObject g in gameData.playerDummyCards){
-            g.GetComponent<Image>().sprite = GameObject.Find("CardModel").GetComponent<CardModel>().getCardBack();
+            g.GetComponent<Image>().sprite = cardBack;
             g.GetComponent<Image>().enabled = true;
         }
         gameData.messageText.enabled = false;

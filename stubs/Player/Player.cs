@@ -16,9 +16,9 @@ public static class Player
         SceneManager.LoadScene("Menu");
         run();
         string line;
-        while (!Application.hasQuit && (line = Console.ReadLine()) != null)
-            if (!click(line.Trim()))
-                Console.WriteLine("No active button is named \"" + line.Trim() + "\"");
+        while (!Application.hasQuit && (line = Console.ReadLine()?.Trim()) != null)
+            if (!click(line))
+                Console.WriteLine("No active button is named \"" + line + "\"");
     }
 
     // Clicks the named active button, then runs until idle; false when there is no such button
