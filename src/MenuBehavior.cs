@@ -108,8 +108,9 @@ public class MenuBehavior : MonoBehaviour
 			AndroidJavaObject appObject = null;           
 			try {  
 				appObject =  pm.Call<AndroidJavaObject>("getLaunchIntentForPackage", package );
+				notInstalled = appObject == null;
 			} catch (System.Exception) {
-				// Opens the store page when the launch-intent lookup throws.
+				// Opens the store page when the launch-intent lookup finds no app or throws.
 				notInstalled = true;
 			}          
 			if (notInstalled) {

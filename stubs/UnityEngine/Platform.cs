@@ -33,7 +33,7 @@ namespace UnityEngine
 
     // A stand-in device: prints each Java call with its arguments; a string result is the member's
     // name and an object result a new object named after it. Only the apps in installedPackages
-    // have a launch intent.
+    // have a launch intent; for any other the lookup answers null, as a device does.
     public class AndroidJavaObject : IDisposable
     {
         public static List<string> installedPackages = new List<string>();
@@ -47,7 +47,7 @@ namespace UnityEngine
         {
             Debug.Log("Android: " + className + "." + methodName + "(" + string.Join(", ", args) + ")");
             if (methodName == "getLaunchIntentForPackage" && !installedPackages.Contains((string)args[0]))
-                throw new Exception(args[0] + " is not installed");
+                return default;
             return result<T>(methodName);
         }
 
