@@ -145,9 +145,9 @@ public class GameData : MonoBehaviour
 
     //Randomise the tricks required
     void randomize(){
-        // The int overload of Random.Range excludes the upper bound, so this is 1 or 2. With 1
-        // players 1, 2, 3 need 2, 3, 5; with 2 they need 5, 2, 3. The total is always 10.
-        int someNumber = Random.Range(1,3);
+        // The int overload of Random.Range excludes the upper bound, so this is 1, 2 or 3: the
+        // player who needs 2. The next two need 3 and 5. The total is always 10.
+        int someNumber = Random.Range(1,4);
         int roundRobin1 = (someNumber)%(3)+1;
         int roundRobin2 = (roundRobin1)%(3)+1;
         tricksRequired[someNumber - 1] = 2;
