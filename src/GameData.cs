@@ -36,7 +36,7 @@ public class GameData : MonoBehaviour
     public List<int>[] remainingCards = new List<int>[4];
 
     //the tricks are played in a clockwise order. Each player who moves indicates the card played and their playerID
-    //the three moves of the current trick are stored in current_trick
+    //the three moves of the current trick are stored in currentTrick
      public List<Move> currentTrick;
     //the history of all tricks, useful for the heuristic
     public List<List<Move>> trickHistory = new List<List<Move>>();
@@ -147,10 +147,10 @@ public class GameData : MonoBehaviour
     void randomize(){
         // The int overload of Random.Range excludes the upper bound, so this is 1, 2 or 3: the
         // player who needs 2. The next two need 3 and 5. The total is always 10.
-        int someNumber = Random.Range(1,4);
-        int roundRobin1 = (someNumber)%(3)+1;
-        int roundRobin2 = (roundRobin1)%(3)+1;
-        tricksRequired[someNumber - 1] = 2;
+        int playerID = Random.Range(1,4);
+        int roundRobin1 = playerID % 3 + 1;
+        int roundRobin2 = roundRobin1 % 3 + 1;
+        tricksRequired[playerID - 1] = 2;
         tricksRequired[roundRobin1 - 1] = 3;
         tricksRequired[roundRobin2 - 1] = 5;
     }
