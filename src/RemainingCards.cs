@@ -20,7 +20,7 @@ class RemainingCards : MonoBehaviour {
 
 	private void Awake() {
 
-		// Start the app with the settings panel hidden.
+		// Start the game with the panel hidden.
 
 		panel.SetActive(false);
 
@@ -108,19 +108,19 @@ class RemainingCards : MonoBehaviour {
 
 	public void togglePanel() {
 
-		// Show/hide the settings panel.
+		// Show/hide the panel.
 
 		panel.SetActive(true);
 
 		// The flipped value is read by the coroutine, so true means slide in.
 		isVisible = !isVisible;
 
-		StartCoroutine(animateSettingsPanel());
+		StartCoroutine(animatePanel());
 
 	}
 
 
-	private IEnumerator animateSettingsPanel() {
+	private IEnumerator animatePanel() {
 
 		// Use a coroutine to make the panel show/hide in an animated manner.
 
